@@ -98,6 +98,11 @@ namespace RallaLix
                     __result = false;
                 }
             }
+            // Checking Overcharge
+            if (__instance.Info.GetExtendedPropertyAsInt("OverchargeCost") > 0 && !CheckOvercharge((int)__instance.Info.GetExtendedPropertyAsInt("OverchargeCost"), __instance.Info))
+            {
+                __result = false;
+            }
         }
 
 
