@@ -26,6 +26,11 @@ namespace RallaLix.Tests
             Battle.AddGem(Ability.GainGemGreen);
             Battle.AddGem();
             Assert.False(card.CanPlay()); // PrismPatches: the GainGemGreen gem pays the Green cost
+            Battle.Start();
+            Battle.AddGem(Ability.GainGemGreen);
+            Battle.AddGem(Ability.GainGemGreen);
+            Battle.AddGem();
+            Assert.True(card.CanPlay()); // PrismPatches: one GainGemGreen gem pays the Green cost, once
         }
 
         [Fact]

@@ -23,39 +23,42 @@ namespace RallaLix
                     {
                         amount+=1;
                     }
-                    foreach (GemType gem in inf.GemsCost)
-                    {
-                        switch (gem)
+                }
+            }
+            foreach (GemType gem in inf.GemsCost)
+            {
+                switch (gem)
+                {
+                    case GemType.Green:
+                        foreach (CardSlot slot1 in BoardManager.Instance.PlayerSlotsCopy)
                         {
-                            case GemType.Green:
-                                foreach (CardSlot slot1 in BoardManager.Instance.PlayerSlotsCopy)
-                                {
-                                    if (slot1.Card != null && slot1.Card.HasAbility(Ability.GainGemGreen))
-                                    {
-                                        amount--;
-                                    }
-                                }
+                            if (slot1.Card != null && slot1.Card.HasAbility(Ability.GainGemGreen))
+                            {
+                                amount--;
                                 break;
-                            case GemType.Orange:
-                                foreach (CardSlot slot1 in BoardManager.Instance.PlayerSlotsCopy)
-                                {
-                                    if (slot1.Card != null && slot1.Card.HasAbility(Ability.GainGemOrange))
-                                    {
-                                        amount--;
-                                    }
-                                }
-                                break;
-                            case GemType.Blue:
-                                foreach (CardSlot slot1 in BoardManager.Instance.PlayerSlotsCopy)
-                                {
-                                    if (slot1.Card != null && slot1.Card.HasAbility(Ability.GainGemBlue))
-                                    {
-                                        amount--;
-                                    }
-                                }
-                                break;
+                            }
                         }
-                    }
+                        break;
+                    case GemType.Orange:
+                        foreach (CardSlot slot1 in BoardManager.Instance.PlayerSlotsCopy)
+                        {
+                            if (slot1.Card != null && slot1.Card.HasAbility(Ability.GainGemOrange))
+                            {
+                                amount--;
+                                break;
+                            }
+                        }
+                        break;
+                    case GemType.Blue:
+                        foreach (CardSlot slot1 in BoardManager.Instance.PlayerSlotsCopy)
+                        {
+                            if (slot1.Card != null && slot1.Card.HasAbility(Ability.GainGemBlue))
+                            {
+                                amount--;
+                                break;
+                            }
+                        }
+                        break;
                 }
             }
             return amount >= amnt;
