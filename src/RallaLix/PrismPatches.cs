@@ -30,9 +30,9 @@ namespace RallaLix
                 switch (gem)
                 {
                     case GemType.Green:
-                        foreach (CardSlot slot1 in BoardManager.Instance.PlayerSlotsCopy)
+                        foreach (CardSlot slot in BoardManager.Instance.PlayerSlotsCopy)
                         {
-                            if (slot1.Card != null && slot1.Card.HasAbility(Ability.GainGemGreen))
+                            if (slot.Card != null && slot.Card.HasAbility(Ability.GainGemGreen))
                             {
                                 amount--;
                                 break;
@@ -40,9 +40,9 @@ namespace RallaLix
                         }
                         break;
                     case GemType.Orange:
-                        foreach (CardSlot slot1 in BoardManager.Instance.PlayerSlotsCopy)
+                        foreach (CardSlot slot in BoardManager.Instance.PlayerSlotsCopy)
                         {
-                            if (slot1.Card != null && slot1.Card.HasAbility(Ability.GainGemOrange))
+                            if (slot.Card != null && slot.Card.HasAbility(Ability.GainGemOrange))
                             {
                                 amount--;
                                 break;
@@ -50,9 +50,9 @@ namespace RallaLix
                         }
                         break;
                     case GemType.Blue:
-                        foreach (CardSlot slot1 in BoardManager.Instance.PlayerSlotsCopy)
+                        foreach (CardSlot slot in BoardManager.Instance.PlayerSlotsCopy)
                         {
-                            if (slot1.Card != null && slot1.Card.HasAbility(Ability.GainGemBlue))
+                            if (slot.Card != null && slot.Card.HasAbility(Ability.GainGemBlue))
                             {
                                 amount--;
                                 break;
@@ -70,8 +70,8 @@ namespace RallaLix
         {
             if (__instance.Info.GetExtendedPropertyAsInt("PrismCost") > 0)
             {
-                bool flag = CheckPrism(__instance.Info.GetExtendedPropertyAsInt("PrismCost") ?? 0, __instance.Info);
-                if (__result && flag)
+                bool correctGemPrism = CheckPrism(__instance.Info.GetExtendedPropertyAsInt("PrismCost") ?? 0, __instance.Info);
+                if (__result && correctGemPrism)
                 {
                     __result = true;
                 }
@@ -93,19 +93,9 @@ namespace RallaLix
         [HarmonyPostfix]
         public static void ExampleCostCannotAffordHint(ref PlayableCard card)
         {
-            bool flag;
-            if (card.Info.GetExtendedPropertyAsInt("PrismCost") > 0)
+            if (card.Info.GetExtendedPropertyAsInt("PrismCost") > 0 && !CheckPrism(card.Info.GetExtendedPropertyAsInt("PrismCost") ?? 0, card.Info))
             {
-                bool flag2 = !CheckPrism(card.Info.GetExtendedPropertyAsInt("PrismCost") ?? 0, card.Info);
-                flag = flag2;
-            }
-            else
-            {
-                flag = false;
-            }
-            if (flag)
-            {
-                CustomCoroutine.Instance.StartCoroutine(Singleton<TextDisplayer>.Instance.ShowUntilInput("You dont have enough Gems on the Board...", -2.5f, 0.5f, Emotion.Neutral, TextDisplayer.LetterAnimation.None, DialogueEvent.Speaker.Single, null, true));
+                CustomCoroutine.Instance.StartCoroutine(TextDisplayer.Instance.ShowUntilInput("You dont have enough Gems on the Board...", -2.5f, 0.5f, Emotion.Neutral, TextDisplayer.LetterAnimation.None, DialogueEvent.Speaker.Single, null, true));
             }
         }
     }
