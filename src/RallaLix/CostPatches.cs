@@ -26,12 +26,12 @@ namespace RallaLix
         public static bool CheckPrism(int amnt, CardInfo inf)
         {
             var prism = 0;
-            foreach (CardSlot cards in BoardManager.Instance.PlayerSlotsCopy) // searching each slot currently occupied by the player
+            foreach (CardSlot slot in BoardManager.Instance.PlayerSlotsCopy) // searching each slot currently occupied by the player
             {
                 // If the cards exist and has the trait for gems, it adds to the count
-                if (cards.Card != null)
+                if (slot.Card != null)
                 {
-                    if (cards.Card.HasTrait(Trait.Gem)) { prism++; } // adds to prism for each gem card
+                    if (slot.Card.HasTrait(Trait.Gem)) { prism++; } // adds to prism for each gem card
                 }
             }
 
@@ -40,9 +40,9 @@ namespace RallaLix
                 switch (gemCheck) // opposite of the Gem Guard use case
                 {
                     case GemType.Green:
-                        foreach (CardSlot cards in BoardManager.Instance.PlayerSlotsCopy) // searching each slot currently occupied by the player
+                        foreach (CardSlot slot in BoardManager.Instance.PlayerSlotsCopy) // searching each slot currently occupied by the player
                         {
-                            if ((cards.Card != null) && cards.Card.HasAbility(Ability.GreenMana))
+                            if ((slot.Card != null) && slot.Card.HasAbility(Ability.GreenMana))
                             {
                                 prism -= 1;
                                 break;
@@ -50,9 +50,9 @@ namespace RallaLix
                         }
                         break;
                     case GemType.Orange:
-                        foreach (CardSlot cards in BoardManager.Instance.PlayerSlotsCopy) // searching each slot currently occupied by the player
+                        foreach (CardSlot slot in BoardManager.Instance.PlayerSlotsCopy) // searching each slot currently occupied by the player
                         {
-                            if ((cards.Card != null) && cards.Card.HasAbility(Ability.OrangeMana))
+                            if ((slot.Card != null) && slot.Card.HasAbility(Ability.OrangeMana))
                             {
                                 prism -= 1;
                                 break;
@@ -60,9 +60,9 @@ namespace RallaLix
                         }
                         break;
                     case GemType.Blue:
-                        foreach (CardSlot cards in BoardManager.Instance.PlayerSlotsCopy) // searching each slot currently occupied by the player
+                        foreach (CardSlot slot in BoardManager.Instance.PlayerSlotsCopy) // searching each slot currently occupied by the player
                         {
-                            if ((cards.Card != null) && cards.Card.HasAbility(Ability.BlueMana))
+                            if ((slot.Card != null) && slot.Card.HasAbility(Ability.BlueMana))
                             {
                                 prism -= 1;
                                 break;
