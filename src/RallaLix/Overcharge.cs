@@ -13,16 +13,16 @@ namespace RallaLix
             // Render Overcharge Part 1
             Part1CardCostRender.UpdateCardCost += (CardInfo card, List<Texture2D> costs) =>
             {
-                int? ObdataString = card.GetExtendedPropertyAsInt("OverchargeCost");
-                int Obdata = ObdataString.GetValueOrDefault();
-                if (Obdata > 0) costs.Add(Tools.LoadTex($"RallaLix/Artwork/Cards/Costs/{Obdata}Overcharge.png"));
+                int? overchargeCostProperty = card.GetExtendedPropertyAsInt("OverchargeCost");
+                int overchargeCost = overchargeCostProperty.GetValueOrDefault();
+                if (overchargeCost > 0) costs.Add(Tools.LoadTex($"RallaLix/Artwork/Cards/Costs/{overchargeCost}Overcharge.png"));
             };
             // Render Overcharge Part 2
             Part2CardCostRender.UpdateCardCost += (CardInfo card, List<Texture2D> costs) =>
             {
-                int? ObdataString = card.GetExtendedPropertyAsInt("OverchargeCost");
-                int Obdata = ObdataString.GetValueOrDefault();
-                if (Obdata > 0) costs.Add(Tools.LoadTex($"RallaLix/Artwork/Cards/Costs/{Obdata}OverchargePixel.png"));
+                int? overchargeCostProperty = card.GetExtendedPropertyAsInt("OverchargeCost");
+                int overchargeCost = overchargeCostProperty.GetValueOrDefault();
+                if (overchargeCost > 0) costs.Add(Tools.LoadTex($"RallaLix/Artwork/Cards/Costs/{overchargeCost}OverchargePixel.png"));
             };
         }
     }

@@ -12,15 +12,15 @@ namespace RallaLix
         {
             Part1CardCostRender.UpdateCardCost += (CardInfo card, List<Texture2D> costs) =>
             {
-                int? PrdataString = card.GetExtendedPropertyAsInt("PrismCost"); // checks to see if extend property exists
-                int Prdata = PrdataString.GetValueOrDefault(); // pulls default value from the extend portion if empty
-                if (Prdata > 0) costs.Add(Tools.LoadTex($"RallaLix/Artwork/Cards/Costs/{Prdata}Prism.png")); // renders cost at the end of card info
+                int? prismCostProperty = card.GetExtendedPropertyAsInt("PrismCost"); // checks to see if extend property exists
+                int prismCost = prismCostProperty.GetValueOrDefault(); // pulls default value from the extend portion if empty
+                if (prismCost > 0) costs.Add(Tools.LoadTex($"RallaLix/Artwork/Cards/Costs/{prismCost}Prism.png")); // renders cost at the end of card info
             };
             Part2CardCostRender.UpdateCardCost += (CardInfo card, List<Texture2D> costs) =>
             {
-                int? PrdataString = card.GetExtendedPropertyAsInt("PrismCost"); // checks to see if extend property exists
-                int Prdata = PrdataString.GetValueOrDefault(); // pulls default value from the extend portion if empty
-                if (Prdata > 0) costs.Add(Tools.LoadTex($"RallaLix/Artwork/Cards/Costs/{Prdata}PrismPixel.png")); // renders cost at the end of card info 
+                int? prismCostProperty = card.GetExtendedPropertyAsInt("PrismCost"); // checks to see if extend property exists
+                int prismCost = prismCostProperty.GetValueOrDefault(); // pulls default value from the extend portion if empty
+                if (prismCost > 0) costs.Add(Tools.LoadTex($"RallaLix/Artwork/Cards/Costs/{prismCost}PrismPixel.png")); // renders cost at the end of card info 
             };
         }
     }
